@@ -1,0 +1,4 @@
+public class AssetFactory
+{
+    public readonly ResourceFactory _ResourceFactory = new ResourceFactory();
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// One decoration's state, saved by GameSaveData.SaveDecorationSingleData.
+/// </summary>
+public struct DecorationData
+{
+    public bool IsUnlockDecoration;
+    public bool IsHasDecoration;
+}

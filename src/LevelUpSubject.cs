@@ -1,0 +1,6 @@
+/// <summary>
+/// The subject of ENUM_GameEvent.LevelUp.
+/// </summary>
+public class LevelUpSubject : IGameEventSubject
+{
+}
