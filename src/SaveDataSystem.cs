@@ -96,7 +96,7 @@ public static class SaveDataSystem
     /// </summary>
     public static void CheckLevelUp(int iexp = 0)
     {
-        if (GetLevel() >= 10)
+        if (GetLevel() >= GameSaveData.LEVEL_MAX)
         {
             return;
         }
@@ -110,7 +110,7 @@ public static class SaveDataSystem
 
         if (iexp > 0)
         {
-            while (nExp >= nCheckExp && nLv < 10)
+            while (nExp >= nCheckExp && nLv < GameSaveData.LEVEL_MAX)
             {
                 nExp -= nCheckExp;
                 nLv++;
@@ -235,7 +235,7 @@ public static class SaveDataSystem
     {
         int nTemp = 0;
 
-        if (GetLevel() < 10)
+        if (GetLevel() < GameSaveData.LEVEL_MAX)
         {
             nTemp = JsonMgr.Instance.GetJSON("Level", iLevel)["Exp"].AsInt;
             nTemp -= _GameSaveData.m_BaseData.LevelExp;
@@ -250,7 +250,7 @@ public static class SaveDataSystem
     {
         float fTemp = 1.0f;
 
-        if (GetLevel() < 10)
+        if (GetLevel() < GameSaveData.LEVEL_MAX)
         {
             fTemp = _GameSaveData.m_BaseData.LevelExp / JsonMgr.Instance.GetJSON("Level", iLevel)["Exp"].AsFloat;
         }
