@@ -22,7 +22,7 @@ public class LevelUpObserverTipUI : IGameEventObserver
     /// </summary>
     public override void Update()
     {
-        string strTip = string.Format("{0}", "評價提升到<color=red>Lv." + SaveDataSystem.GetLevel().ToString() + "</color>\n解鎖新圖鑑！");
+        string strTip = "評價提升到<color=red>Lv." + SaveDataSystem.GetLevel().ToString() + "</color>\n解鎖新圖鑑！";
 
         m_TipUI.ShowTipUI(strTip, 0);
     }

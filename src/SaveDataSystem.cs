@@ -173,7 +173,7 @@ public static class SaveDataSystem
         _GameSaveData.SaveClerkSingleData(nIndex);
 
         //購買店員統計
-        string strTemp = string.Format("{0}", "購買" + JsonMgr.Instance.GetJsonClerkName(iNumber)+ "_Event");
+        string strTemp = "購買" + JsonMgr.Instance.GetJsonClerkName(iNumber)+ "_Event";
         GoogleAnalyticsV4.getInstance().LogEvent("購買店員", strTemp, "User Buy " + JsonMgr.Instance.GetJsonClerkName(iNumber), 1);
     }
     //設定 店員好感度
@@ -218,7 +218,7 @@ public static class SaveDataSystem
         //店員好感度上限統計
         if (_GameSaveData.m_ClerksData[nIndex].ClerkLove == GameSaveData.CLERK_LOVE_MAX)
         {
-            string strTemp = string.Format("{0}", "LoveMAX_" + JsonMgr.Instance.GetJsonClerkName(iNumber) + "_Event");
+            string strTemp = "LoveMAX_" + JsonMgr.Instance.GetJsonClerkName(iNumber) + "_Event";
             GoogleAnalyticsV4.getInstance().LogEvent("店員好感度MAX", strTemp, JsonMgr.Instance.GetJsonClerkName(iNumber) + "好感全滿", 1);
         }
         _GameSaveData.SaveClerkSingleData(nIndex);
