@@ -183,37 +183,37 @@ public static class SaveDataSystem
         // - 100 stops at 600, 150 - 100 stops at 100, and below 100 it can fall to 0.
         int nIndex = iNumber - 1;
 
-        int nTemp = _GameSaveData.m_ClerksData[nIndex].ClerkLove;
-        int nTemp1 = _GameSaveData.m_ClerksData[nIndex].ClerkLove + iLove;
+        int nOldLove = _GameSaveData.m_ClerksData[nIndex].ClerkLove;
+        int nNewLove = _GameSaveData.m_ClerksData[nIndex].ClerkLove + iLove;
 
-        if (nTemp == GameSaveData.CLERK_LOVE_MAX)
+        if (nOldLove == GameSaveData.CLERK_LOVE_MAX)
         {
             return;
         }
 
         if (iLove < 0)
         {
-            if (nTemp == GameSaveData.CLERK_LOVE_MAX)
+            if (nOldLove == GameSaveData.CLERK_LOVE_MAX)
             {
-                nTemp1 = GameSaveData.CLERK_LOVE_MAX;
+                nNewLove = GameSaveData.CLERK_LOVE_MAX;
             }
             else
-                if (nTemp >= GameSaveData.CLERK_LOVE_L2)
+                if (nOldLove >= GameSaveData.CLERK_LOVE_L2)
                 {
-                    if (nTemp1 < GameSaveData.CLERK_LOVE_L2)
+                    if (nNewLove < GameSaveData.CLERK_LOVE_L2)
                     {
-                        nTemp1 = GameSaveData.CLERK_LOVE_L2;
+                        nNewLove = GameSaveData.CLERK_LOVE_L2;
                     }
                 }
                 else
-                    if (nTemp >= GameSaveData.CLERK_LOVE_L1 && nTemp1 < GameSaveData.CLERK_LOVE_L1)
+                    if (nOldLove >= GameSaveData.CLERK_LOVE_L1 && nNewLove < GameSaveData.CLERK_LOVE_L1)
                     {
-                        nTemp1 = GameSaveData.CLERK_LOVE_L1;
+                        nNewLove = GameSaveData.CLERK_LOVE_L1;
                     }
         }
 
         // Gains are capped, e.g. 1550 + 100 stores 1600.
-        _GameSaveData.m_ClerksData[nIndex].ClerkLove = Mathf.Clamp(nTemp1, 0, GameSaveData.CLERK_LOVE_MAX);
+        _GameSaveData.m_ClerksData[nIndex].ClerkLove = Mathf.Clamp(nNewLove, 0, GameSaveData.CLERK_LOVE_MAX);
 
         //店員好感度上限統計
         if (_GameSaveData.m_ClerksData[nIndex].ClerkLove == GameSaveData.CLERK_LOVE_MAX)
